@@ -37,7 +37,7 @@ public class GameElementDataTableInfo
     public int Price = 10;
 
     [Tooltip("鱼竿获得条件，购买或宝箱")]
-    public GameElementGetCondition getCondition;
+    public GetFishRodCondition getCondition;
 
     [Tooltip("增加深度")]
     public int AddLength;

@@ -506,10 +506,3 @@ public class GameOver : MonoBehaviour
         InvokeRepeating("AddCoin", 0.0f, 0.1f);
     }
 }
-public enum AdEnum
-{
-    AddCoin,
-    OneMore,
-    FinishTaskAward,
-    None
-}

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
-using Umeng.GA;
+using static Umeng.GA;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;

@@ -988,7 +988,7 @@ public class UI_GameController : MonoBehaviour
             GameFishDataTableInfo info = new GameFishDataTableInfo();
             info = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
             bool isnewF = false;
-            if (info.m_FishEnum == FishEnum.NormalFish)
+            if (info.m_FishEnum == FishEnum.ShoppingCart)
             {
                 currentCoinPrefab = m_CoinPrefab;
                 // Only the first coin of each new normal fish id is marked new.

@@ -120,7 +120,7 @@ public class UI_NewPicture : MonoBehaviour
     public void ClickShare()
     {
         VoiceContorller.Instence.PlayDianjiBtn();
-        FacebookShare.Instence.SharSdkFacebookOnclick();
+        LoginOut.Instance.FacebookShare();
         if (UmengAnalytics.Instence != null)
         {
             //友盟统计点击按钮次数
