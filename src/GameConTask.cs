@@ -113,8 +113,8 @@ public class GameConTask : MonoBehaviour
         if (PlayerAccountDB.GetTaskGot == 1)//任务还没完
         {
             // For the distinct-fish task the first counter is set to its full target whenever the
-            // list of distinct ids is at least as long as the current count.
-            if (m_TaskEnum == TaskEnum.FishTypeDifferentCount && AllFishIdDiffice.Count >= CurrentFirstTaskFinishCount)
+            // list of distinct ids is at least as long as that target.
+            if (m_TaskEnum == TaskEnum.FishTypeDifferentCount && AllFishIdDiffice.Count >= FristNeedFinishTaskCount)
             {
                 CurrentFirstTaskFinishCount = FristNeedFinishTaskCount;
             }

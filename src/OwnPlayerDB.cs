@@ -7,7 +7,7 @@ public class OwnPlayerDB : MonoBehaviour {
     /// Rod ids the player owns, saved as comma-terminated text. Id 7 is always present, as
     /// GetEmptyDict's seed and as ClearAll's stored value.
     /// </summary>
-    public const string PlayerId = "NewFishRodDataTable";
+    public const string PlayerId = "NewPlayerDataTable";
     public static OwnPlayerDB Instance = new OwnPlayerDB();
     public List<int> SaveTime(List<int> currentDict)
     {

@@ -50,7 +50,7 @@ public class UmengAnalytics : MonoBehaviour
     /// </summary>
     public void Open_Shop()
     {
-        AnalyticsEvent("Open_FishHome");
+        AnalyticsEvent("Open_Shop");
     }
     /// <summary>
     /// 离线收益，双倍收取
