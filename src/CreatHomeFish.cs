@@ -34,6 +34,7 @@ public class CreatHomeFish : MonoBehaviour
     void Start()
     {
         UI_GameController = UI_GameController.Instence;
+        FillLevel();
     }
     void OnEnable()
     {

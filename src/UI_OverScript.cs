@@ -30,6 +30,7 @@ public class UI_OverScript : MonoBehaviour
     {
         ShowText();
         ShoeTaskDirction();
+        SetCurrentPlayerShow();
         m_MainPageTskPanel.SetActive(false);
     }
     private void Start()
