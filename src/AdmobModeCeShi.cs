@@ -20,8 +20,9 @@ public class AdmobModeCeShi : MonoBehaviour
 
     void Start()
     {
-        //先加载第一个激励视频
+        //先加载第一个激励视频，每次播完（关闭）后再加载下一个
         LoadRewardedVideo();
+        SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
 
         //没有去广告时显示横幅
         if (PlayerAccountDB.GetHaveAds == 0)
@@ -41,14 +42,19 @@ public class AdmobModeCeShi : MonoBehaviour
         }
     }
 
+    //上一个视频关闭后才加载下一个（关闭时会Dispose当前的广告）
+    private void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
+    {
+        Invoke("LoadRewardedVideo", 0.1f);
+    }
+
     /// <summary>
-    /// 播放激励视频（没加载好时改播Google的），然后加载下一个
+    /// 播放激励视频（没加载好时改播Google的），播完后加载下一个
     /// </summary>
     public void Jone()
     {
         print("播放激励视频标记1");
         RewardedVideoAdTest.Instence.ShowRewardedVideo();
-        LoadRewardedVideo();
     }
 
     /// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for Facebook's Audience Network SDK (AudienceNetwork.RewardedVideoAd), an ad service: a rewarded video for one placement; loads answer at once, a shown video is watched to the end and closes.
+// Stand-in for Facebook's Audience Network SDK (AudienceNetwork.RewardedVideoAd), an ad service: a rewarded video for one placement; loads answer at once, a shown video is watched to the end and closes on the next frame.
 using UnityEngine;
 
 namespace AudienceNetwork
@@ -62,7 +62,7 @@ namespace AudienceNetwork
         }
 
         /// <summary>
-        /// Shows a loaded ad: it logs its impression, is watched to the end, then closes. Returns false (and
+        /// Shows a loaded ad: it logs its impression, is watched to the end, then closes on the next frame. Returns false (and
         /// shows nothing) when no ad is loaded. Each loaded ad shows once.
         /// </summary>
         public bool Show()
@@ -78,10 +78,13 @@ namespace AudienceNetwork
             {
                 RewardedVideoAdWillLogImpression();
             }
-            if (RewardedVideoAdDidClose != null)
+            Engine.Later(() =>
             {
-                RewardedVideoAdDidClose();
-            }
+                if (RewardedVideoAdDidClose != null)
+                {
+                    RewardedVideoAdDidClose();
+                }
+            });
             return true;
         }
 

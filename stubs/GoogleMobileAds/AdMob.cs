@@ -94,7 +94,7 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>
-        /// Shows the loaded video: it is watched to the end, so OnAdRewarded (the unit's reward,
+        /// Shows the loaded video: it is watched to the end, so on the next frame OnAdRewarded (the unit's reward,
         /// one "reward") then OnAdClosed are raised, and a new load is needed. Without a loaded
         /// video nothing is shown.
         /// </summary>
@@ -107,14 +107,17 @@ namespace GoogleMobileAds.Api
             }
             loaded = false;
             Debug.Log("AdMob: showing rewarded video " + loadedAdUnitId + ", watched to the end");
-            if (OnAdRewarded != null)
+            Engine.Later(() =>
             {
-                OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 });
-            }
-            if (OnAdClosed != null)
-            {
-                OnAdClosed(this, EventArgs.Empty);
-            }
+                if (OnAdRewarded != null)
+                {
+                    OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 });
+                }
+                if (OnAdClosed != null)
+                {
+                    OnAdClosed(this, EventArgs.Empty);
+                }
+            });
         }
     }
 

@@ -5,9 +5,9 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        /// <summary>A plain linear map for a 1080 x 1920 screen, 100 pixels a unit, centred: ((x - 540) / 100, (y - 960) / 100, z).</summary>
+        /// <summary>A plain linear map for a 1080 x 1920 screen, one unit a pixel, centred: (x - 540, y - 960, z).</summary>
         public Vector3 ScreenToWorldPoint(Vector3 position) =>
-            new Vector3((position.x - 540) / 100f, (position.y - 960) / 100f, position.z);
+            new Vector3(position.x - 540, position.y - 960, position.z);
     }
 
     /// <summary>Nothing animates; Play records the state asked for.</summary>

@@ -29,6 +29,13 @@ namespace UnityEngine
         static readonly List<Behaviour> starts = new List<Behaviour>();
         static readonly List<Call> invokes = new List<Call>();
         static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
+        static readonly List<Action> later = new List<Action>();
+
+        /// <summary>For the SDK stand-ins: runs the action at the start of the next frame (an ad that plays, then closes).</summary>
+        internal static void Later(Action action)
+        {
+            later.Add(action);
+        }
 
         sealed class Call
         {
@@ -55,6 +62,13 @@ namespace UnityEngine
                 frame++;
                 now = frame * 0.01;
                 RunStarts();
+                Action[] due = later.ToArray();
+                later.Clear();
+                foreach (Action a in due)
+                {
+                    try { a(); }
+                    catch (Exception e) { Debug.LogException(e); }
+                }
                 RunInvokes();
                 foreach (Behaviour b in behaviours.ToArray())
                     if (b.started && b.enState && !b.destroyed) Send(b, b.msgs.Update);
@@ -83,6 +97,7 @@ namespace UnityEngine
             invokes.Clear();
             destroys.Clear();
             starts.Clear();
+            later.Clear();
             Triggers.Clear();
             frame = 0;
             now = 0;
