@@ -1,0 +1,28 @@
+using Xunit;
+
+/// <summary>
+/// Offline earnings (OffLine.SaveDate on pause/resume, PlayerLevelTimeDB): whole minutes away
+/// (at most 120) times (int)(6.8*2.72^(0.2075*level)); nothing under two minutes.
+/// </summary>
+public class OfflineRuleTests
+{
+    [Fact]
+    public void TimeAwayPaysMinutesTimesTheLevelRateUpToTwoHours()
+    {
+        // Level 3 earns 12 a minute.
+        Play.Fresh("LostLevel", 3, "AllCoin", 100);
+        OffLine offLine = Play.Get<OffLine>("OffLine");
+        Rig.Away(110);
+        Assert.False(offLine.m_OffLinePanel.activeSelf);
+        Rig.Away(125);
+        Assert.True(offLine.m_OffLinePanel.activeSelf);
+        Assert.Equal("+$24", offLine.m_AddLineCoinText.text);
+        Rig.Away(10 * 60 + 30);
+        Assert.Equal("+$120", offLine.m_AddLineCoinText.text);
+        Rig.Away(150 * 60);
+        Assert.Equal("+$1,440", offLine.m_AddLineCoinText.text);
+        Play.Do("tap OffLine ClickCollectBtn");
+        Assert.False(offLine.m_OffLinePanel.activeSelf);
+        Assert.Equal(1540, PlayerAccountDB.GetAllCoin);
+    }
+}
