@@ -3,14 +3,11 @@ using UnityEngine;
 
 namespace AudienceNetwork
 {
-    public class RewardedVideoAd
+    public class RewardedVideoAd : AdStandIn
     {
-        public RewardedVideoAd(string placementId)
+        public RewardedVideoAd(string placementId) : base(placementId)
         {
-            PlacementId = placementId;
         }
-
-        public string PlacementId { get; private set; }
 
         public AdCallback RewardedVideoAdDidLoad;
 
@@ -22,84 +19,20 @@ namespace AudienceNetwork
 
         public AdCallback RewardedVideoAdDidClose;
 
-        private GameObject owner;
+        protected override AdCallback DidLoad => RewardedVideoAdDidLoad;
 
-        private bool loaded;
+        protected override AdErrorCallback DidFailWithError => RewardedVideoAdDidFailWithError;
 
-        private bool disposed;
-
-        /// <summary>Ties the ad's callbacks to the object that handles them.</summary>
-        public void Register(GameObject gameObject)
-        {
-            owner = gameObject;
-        }
-
-        /// <summary>
-        /// Requests an ad for the placement: answers RewardedVideoAdDidLoad, or
-        /// RewardedVideoAdDidFailWithError when AudienceNetworkStandIn.LoadsFail is set.
-        /// </summary>
-        public void LoadAd()
-        {
-            if (disposed)
-            {
-                Debug.Log("AudienceNetwork: LoadAd on a disposed ad for " + PlacementId + " is ignored");
-                return;
-            }
-            if (AudienceNetworkStandIn.LoadsFail)
-            {
-                loaded = false;
-                if (RewardedVideoAdDidFailWithError != null)
-                {
-                    RewardedVideoAdDidFailWithError(AudienceNetworkStandIn.NoFillError);
-                }
-                return;
-            }
-            loaded = true;
-            if (RewardedVideoAdDidLoad != null)
-            {
-                RewardedVideoAdDidLoad();
-            }
-        }
-
-        /// <summary>
-        /// Shows a loaded ad: it logs its impression, is watched to the end, then closes on the next frame. Returns false (and
-        /// shows nothing) when no ad is loaded. Each loaded ad shows once.
-        /// </summary>
+        /// <summary>Shows a loaded video: it logs its impression, is watched to the end, then closes on the next frame. False when none is loaded.</summary>
         public bool Show()
         {
-            if (!IsValid())
+            if (!TakeForShow("rewarded video"))
             {
-                Debug.Log("AudienceNetwork: no loaded ad to show for " + PlacementId);
                 return false;
             }
-            loaded = false;
-            Debug.Log("AudienceNetwork: showing rewarded video " + PlacementId + ", watched to the end");
-            if (RewardedVideoAdWillLogImpression != null)
-            {
-                RewardedVideoAdWillLogImpression();
-            }
-            Engine.Later(() =>
-            {
-                if (RewardedVideoAdDidClose != null)
-                {
-                    RewardedVideoAdDidClose();
-                }
-            });
+            RewardedVideoAdWillLogImpression?.Invoke();
+            Engine.Later(() => RewardedVideoAdDidClose?.Invoke());
             return true;
-        }
-
-        /// <summary>Releases the ad: it can no longer load or show.</summary>
-        public void Dispose()
-        {
-            disposed = true;
-            loaded = false;
-            owner = null;
-        }
-
-        /// <summary>True while a loaded ad is ready to show (not yet shown, not disposed).</summary>
-        public bool IsValid()
-        {
-            return loaded && !disposed;
         }
     }
 }
