@@ -66,6 +66,8 @@ public static class Host
                     SceneManager.LoadScene(w[1]);
                     return "";
                 case "quit":
+                    // Leaving the app sends it to the background before it is closed, as on the device.
+                    Engine.SendApplicationPause(true);
                     PlayerPrefs.Save();
                     Ended = true;
                     return "";

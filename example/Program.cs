@@ -28,7 +28,7 @@ public static class Program
         }
         if (!Host.Ended)
         {
-            PlayerPrefs.Save();
+            Host.Execute("quit");
         }
     }
 }
