@@ -23,8 +23,6 @@ namespace AudienceNetwork
     /// <summary>One placement's ad: loads answer at once, a loaded ad shows once, a disposed one does nothing.</summary>
     public abstract class AdStandIn
     {
-        private GameObject owner;
-
         private bool loaded;
 
         private bool disposed;
@@ -40,10 +38,9 @@ namespace AudienceNetwork
 
         protected abstract AdErrorCallback DidFailWithError { get; }
 
-        /// <summary>Ties the ad's callbacks to the object that handles them.</summary>
+        /// <summary>Ties the ad's callbacks to the object that handles them (the stand-in raises them directly).</summary>
         public void Register(GameObject gameObject)
         {
-            owner = gameObject;
         }
 
         /// <summary>Requests an ad for the placement: answers DidLoad, or DidFailWithError when AudienceNetworkStandIn.LoadsFail is set.</summary>
@@ -81,7 +78,6 @@ namespace AudienceNetwork
         {
             disposed = true;
             loaded = false;
-            owner = null;
         }
 
         /// <summary>True while a loaded ad is ready to show (not yet shown, not disposed).</summary>
