@@ -9,8 +9,8 @@ using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// The host's part of Unity's player: opens a scene and runs typed commands (DESIGN.md "Typed
-/// commands"). Tests drive the same commands through Start and Execute.
+/// The host's part of Unity's player: opens a scene and runs typed commands (the README's
+/// command table). Tests drive the same commands through Start and Execute.
 /// </summary>
 public static class Host
 {

@@ -90,10 +90,6 @@ public class LoadGameConfigDB
         {
             info.m_RodSprite = Resources.Load<Sprite>("Sprites/Element/" + id);
         }
-        if (info.m_RoteMaterial == null)
-        {
-            info.m_RoteMaterial = Resources.Load<Material>("Materials/Element/" + id);
-        }
         return info;
     }
 
