@@ -7,6 +7,7 @@ using UnityEngine;
 public class PlayerTimeCtrl
 {
     public const string CommentDateKey = "CommentDate";
+    public const string TaskFlashDateKey = "TaskFlashDate";
 
     public static PlayerTimeCtrl Instace = new PlayerTimeCtrl();
 
@@ -32,10 +33,20 @@ public class PlayerTimeCtrl
         return 0;
     }
 
-    //距离下一次每日刷新（本地零点）还有多少整秒
+    //距离存下那天结束（本地零点）还有多少整秒；第一次问时存下现在，到点（0 或更少）后删掉，下次重新开始
     public int GetTaskFlashdown()
     {
-        DateTime now = DateTime.Now;
-        return (int)(now.Date.AddDays(1) - now).TotalSeconds;
+        long ticks = 0;
+        if (!long.TryParse(PlayerPrefs.GetString(TaskFlashDateKey), out ticks))
+        {
+            ticks = DateTime.Now.Ticks;
+            PlayerPrefs.SetString(TaskFlashDateKey, ticks.ToString());
+        }
+        int seconds = (int)(new DateTime(ticks).Date.AddDays(1) - DateTime.Now).TotalSeconds;
+        if (seconds <= 0)
+        {
+            PlayerPrefs.DeleteKey(TaskFlashDateKey);
+        }
+        return seconds;
     }
 }
