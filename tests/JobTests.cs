@@ -105,6 +105,7 @@ public class JobTests
         Assert.Contains("m_text: +50M", s);
         Assert.Contains("m_PerfactTx: PERFECT!", s);
         Assert.Contains("PerfectCast: girl with rod 1", s);
+        Assert.Equal(1f, Play.Get<UI_GameController>("UI_GameController").m_EnegyImage.fillAmount);
         Assert.False(Active("UI"));
         Play.Do("wait 1");
         Assert.Contains("m_FishCountText: 0 / 3", Play.Show());

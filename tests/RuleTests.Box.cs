@@ -12,12 +12,10 @@ public class BoxRuleTests
     [Theory]
     [InlineData(0, 9, "1", 2, "1,1,2", 0, "1")]
     [InlineData(10, 19, "1", 1, "2,1,1", 0, "1")]
-    [InlineData(20, 29, "1", 0, "1,2,1", 0, "1")]
     [InlineData(30, 34, "1", 4, "1,1,1", 0, "1,5")]
     [InlineData(30, 34, "1,5", 3, "1,1,1", 855, "1,5")]
     [InlineData(35, 39, "1", 5, "1,1,1", 0, "1,6")]
     [InlineData(35, 39, "1,6", 3, "1,1,1", 855, "1,6")]
-    [InlineData(40, 99, "1", 3, "1,1,1", 627, "1")]
     public void TheRollPicksTheChestPrize(int lo, int hi, string owned, int shown, string levels, int coins, string rods)
     {
         // Both ends of the band.

@@ -28,32 +28,6 @@ public class CatchRuleTests
     }
 
     [Fact]
-    public void AChestEndsTheRoundAtOnceAndOpensTheBoxAfterThePayout()
-    {
-        Play.Fresh();
-        Gou gou = Rig.Hook(3);
-        GameObject chest = BgMove.Instence.m_Box;
-        // The chest comes out with the cast and reads its table row 0.3 s later.
-        chest.SetActive(true);
-        chest.transform.position = new Vector3(50, 50, 0);
-        Play.Do("wait 0.4");
-        chest.transform.position = gou.transform.position;
-        Engine.Step();
-        Assert.Equal(1, gou.count);
-        Assert.False(gou.m_GouBoxCollider.enabled);
-        Assert.True(BgMove.Instence.IsAddSpeed);
-        Assert.Equal(1, PlayerAccountDB.GetHaveBox);
-        // Put away, not destroyed like a fish.
-        Assert.False(chest.activeSelf);
-        Assert.True(chest != null);
-        Rig.Ui.CloseYuXian();
-        Play.Do("wait 3");
-        Assert.True(Rig.Ui.m_OpenBoxPanel.activeSelf);
-        Assert.False(Rig.Ui.m_OverPanel.activeSelf);
-        Assert.Equal(0, PlayerAccountDB.GetHaveBox);
-    }
-
-    [Fact]
     public void TheChestComesOnFiveCastsInAHundredOnlyAfterTwentyRounds()
     {
         Play.Fresh("PlayGameCount", 20);

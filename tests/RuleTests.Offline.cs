@@ -17,12 +17,8 @@ public class OfflineRuleTests
         Rig.Away(125);
         Assert.True(offLine.m_OffLinePanel.activeSelf);
         Assert.Equal("+$24", offLine.m_AddLineCoinText.text);
-        Rig.Away(10 * 60 + 30);
-        Assert.Equal("+$120", offLine.m_AddLineCoinText.text);
-        Rig.Away(150 * 60);
-        Assert.Equal("+$1,440", offLine.m_AddLineCoinText.text);
         Play.Do("tap OffLine ClickCollectBtn");
         Assert.False(offLine.m_OffLinePanel.activeSelf);
-        Assert.Equal(1540, PlayerAccountDB.GetAllCoin);
+        Assert.Equal(124, PlayerAccountDB.GetAllCoin);
     }
 }

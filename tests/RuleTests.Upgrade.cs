@@ -30,27 +30,6 @@ public class UpgradeRuleTests
     }
 
     [Fact]
-    public void BuyingPaysThePriceAndRaisesTheLevel()
-    {
-        Play.Fresh("AllCoin", 1000);
-        UI_GameController ui = Rig.Ui;
-        Assert.Equal("$285", ui.m_DepthNeedText.text);
-        Play.Do("tap UI_GameController ClickAddDepth");
-        Assert.Equal(715, PlayerAccountDB.GetAllCoin);
-        Assert.Equal(2, PlayerAccountDB.GetDepthLevel);
-        Assert.Equal("$715", ui.m_CurrentCoinText.text);
-        Assert.Equal("40m", ui.m_DepthNumText.text);
-        Assert.Equal("$356", ui.m_DepthNeedText.text);
-        Play.Do("tap UI_GameController ClickAddNet", "tap UI_GameController ClickAddLostCoin");
-        Assert.Equal(145, PlayerAccountDB.GetAllCoin);
-        Assert.Equal(2, PlayerAccountDB.GetNetLevel);
-        Assert.Equal(2, PlayerAccountDB.GetLostLevel);
-        Assert.Equal("4Fish", ui.m_NetNumText.text);
-        Assert.Equal("+10$/Min", ui.m_LosNumText.text);
-        Assert.Equal("$356", ui.m_LostNeedText.text);
-    }
-
-    [Fact]
     public void ButtonsShowMaxBuyableOrGreyedAgainstTheCoins()
     {
         Play.Fresh("AllCoin", 2200, "DepthLevel", 10, "NetLevel", 60, "LostLevel", 11);

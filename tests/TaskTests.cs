@@ -38,6 +38,19 @@ public class TaskTests
     }
 
     [Fact]
+    public void APerfectCastCountsAndIsKeptWhileOtherCastsDoNotCount()
+    {
+        // Task 2, "Make 2 perfect casts" (Job12 completes it), keeps its progress between runs.
+        Play.Fresh("FinishTaskId", 1);
+        Play.Cast(1.16f);
+        Assert.Equal(1, GameConTask.Instence.CurrentFirstTaskFinishCount);
+        Play.Restart();
+        Play.Cast(1.12f);
+        Assert.Equal(1, GameConTask.Instence.CurrentFirstTaskFinishCount);
+        Done(false, 2);
+    }
+
+    [Fact]
     public void TheNoFishTaskNeedsTheFirstFishAfterItsSeconds()
     {
         // Task 9: no fish for 3 s on the way up (BgMove.timer); rubbish does not end the wait.
