@@ -11,8 +11,6 @@ namespace GoogleMobileAds.Api
         /// (no ad to fill) instead of OnAdLoaded. Default false.
         /// </summary>
         public static bool LoadsFail;
-
-        internal const string NoFillError = "No fill";
     }
 
     /// <summary>What an ad load asks for; made with AdRequest.Builder.</summary>
@@ -33,15 +31,11 @@ namespace GoogleMobileAds.Api
 
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        public string Message { get; set; }
     }
 
     /// <summary>What the user earned by watching a rewarded video to the end.</summary>
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
-
-        public double Amount { get; set; }
     }
 
     /// <summary>The one rewarded video of the app.</summary>
@@ -76,7 +70,7 @@ namespace GoogleMobileAds.Api
                 loaded = false;
                 if (OnAdFailedToLoad != null)
                 {
-                    OnAdFailedToLoad(this, new AdFailedToLoadEventArgs { Message = AdMobStandIn.NoFillError });
+                    OnAdFailedToLoad(this, new AdFailedToLoadEventArgs());
                 }
                 return;
             }
@@ -94,8 +88,8 @@ namespace GoogleMobileAds.Api
         }
 
         /// <summary>
-        /// Shows the loaded video: it is watched to the end, so on the next frame OnAdRewarded (the unit's reward,
-        /// one "reward") then OnAdClosed are raised, and a new load is needed. Without a loaded
+        /// Shows the loaded video: it is watched to the end, so on the next frame OnAdRewarded
+        /// then OnAdClosed are raised, and a new load is needed. Without a loaded
         /// video nothing is shown.
         /// </summary>
         public void Show()
@@ -111,7 +105,7 @@ namespace GoogleMobileAds.Api
             {
                 if (OnAdRewarded != null)
                 {
-                    OnAdRewarded(this, new Reward { Type = "reward", Amount = 1 });
+                    OnAdRewarded(this, new Reward());
                 }
                 if (OnAdClosed != null)
                 {
@@ -144,7 +138,6 @@ namespace GoogleMobileAds.Api
 
     public enum AdPosition
     {
-        Top,
         Bottom
     }
 

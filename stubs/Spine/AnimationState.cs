@@ -23,14 +23,11 @@ namespace Spine
     /// <summary>An animation playing on one track.</summary>
     public class TrackEntry
     {
-        internal TrackEntry(int trackIndex, Animation animation, bool loop)
+        internal TrackEntry(Animation animation, bool loop)
         {
-            TrackIndex = trackIndex;
             Animation = animation;
             Loop = loop;
         }
-
-        public int TrackIndex { get; private set; }
 
         public Animation Animation { get; private set; }
 
@@ -68,7 +65,7 @@ namespace Spine
             {
                 throw new ArgumentException("Animation not found: no animation name given", "animationName");
             }
-            TrackEntry entry = new TrackEntry(trackIndex, new Animation(animationName), loop);
+            TrackEntry entry = new TrackEntry(new Animation(animationName), loop);
             tracks[trackIndex] = entry;
             return entry;
         }

@@ -50,10 +50,7 @@ namespace Umeng
         /// <summary>Where a payment was made.</summary>
         public enum PaySource
         {
-            AppStore,
-            Alipay,
-            UnionPay,
-            PayPal
+            AppStore
         }
 
         public static void StartLevel(string level)

@@ -19,7 +19,6 @@ namespace UnityEngine.UI
 
     public class Button : MonoBehaviour
     {
-        [field: SerializeField] public bool interactable { get; set; } = true;
     }
 
     public class ScrollRect : MonoBehaviour

@@ -12,7 +12,7 @@ namespace UnityEngine
     /// Intent's do; Uri.parse returns an object standing for its text; a static string field of
     /// android.content.Intent named ACTION_X reads "android.intent.action.X".
     /// </summary>
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         /// <summary>Stand-in only: every call made on any Java object or class, in order.</summary>
         public static readonly List<string> Calls = new List<string>();
@@ -63,8 +63,6 @@ namespace UnityEngine
                 return (T)(object)("android.intent.action." + fieldName.Substring(7));
             return Result<T>(className + "." + fieldName);
         }
-
-        public void Dispose() { }
 
         string Get(string property) => set.TryGetValue(property, out string v) ? v : "";
 

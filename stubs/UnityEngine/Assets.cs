@@ -15,7 +15,6 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        public TextAsset() : this("") { }
         public TextAsset(string text) { this.text = text; }
         public string text { get; }
         public override string ToString() => text;
@@ -34,8 +33,6 @@ namespace UnityEngine
 
         /// <summary>Stand-in only: the host registers its prefabs (and any other asset) by path.</summary>
         public static void Register(string path, Object asset) => registered[path] = asset;
-
-        public static Object Load(string path) => Load<Object>(path);
 
         public static T Load<T>(string path) where T : Object
         {

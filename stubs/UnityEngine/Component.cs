@@ -1,6 +1,4 @@
 // Stand-in for Unity's engine (UnityEngine): Component, Behaviour (enabled) and MonoBehaviour (Invoke family, print).
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -14,7 +12,6 @@ namespace UnityEngine
         internal override bool Alive => !destroyed && go is not null && !go.destroyed;
 
         public T GetComponent<T>() => go is null ? default : go.GetComponent<T>();
-        public Component GetComponent(Type type) => go?.GetComponent(type);
     }
 
     public class Behaviour : Component
@@ -35,8 +32,6 @@ namespace UnityEngine
                 if (msgs != null && !destroyed) Engine.SyncBehaviour(this);
             }
         }
-
-        public bool isActiveAndEnabled => enState;
     }
 
     /// <summary>
@@ -48,10 +43,7 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, 0);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking() => Engine.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }

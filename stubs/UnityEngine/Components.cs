@@ -10,31 +10,18 @@ namespace UnityEngine
             new Vector3(position.x - 540, position.y - 960, position.z);
     }
 
-    /// <summary>Nothing animates; Play records the state asked for.</summary>
+    /// <summary>Nothing animates.</summary>
     public class Animator : Behaviour
     {
-        /// <summary>Stand-in only: the state last passed to Play (null before any).</summary>
-        public string CurrentState { get; private set; }
-
-        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) => CurrentState = stateName;
+        public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { }
     }
 
-    /// <summary>Nothing sounds; PlayOneShot records the clip.</summary>
+    /// <summary>Nothing sounds.</summary>
     public class AudioSource : Behaviour
     {
-        [field: SerializeField] public AudioClip clip { get; set; }
         [field: SerializeField] public float volume { get; set; } = 1;
 
-        /// <summary>Stand-in only: the clip last passed to PlayOneShot.</summary>
-        public AudioClip LastClip { get; private set; }
-        /// <summary>Stand-in only: how many times PlayOneShot was called.</summary>
-        public int PlayCount { get; private set; }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-            LastClip = clip;
-            PlayCount++;
-        }
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     public class LineRenderer : Component
@@ -48,6 +35,5 @@ namespace UnityEngine
         }
 
         public void SetPosition(int index, Vector3 position) => m_Positions[index] = position;
-        public Vector3 GetPosition(int index) => m_Positions[index];
     }
 }

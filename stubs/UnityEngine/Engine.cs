@@ -101,7 +101,6 @@ namespace UnityEngine
             Triggers.Clear();
             frame = 0;
             now = 0;
-            Time.timeScale = 1;
             Input.Release();
         }
 
@@ -230,12 +229,9 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour b, string name)
         {
             foreach (Call c in invokes)
-                if (ReferenceEquals(c.target, b) && (name == null || c.name == name)) c.gone = true;
+                if (ReferenceEquals(c.target, b) && c.name == name) c.gone = true;
             invokes.RemoveAll(c => c.gone);
         }
-
-        internal static bool IsInvoking(MonoBehaviour b, string name) =>
-            invokes.Any(c => !c.gone && ReferenceEquals(c.target, b) && (name == null || c.name == name));
 
         static readonly Dictionary<(Type, string), MethodInfo> invokeMethods = new Dictionary<(Type, string), MethodInfo>();
 
@@ -385,7 +381,5 @@ namespace UnityEngine
         public static float time => (float)Engine.now;
         public static float deltaTime => Engine.FrameTime;
         public static float unscaledDeltaTime => Engine.FrameTime;
-        /// <summary>Stored only: frames stay 10 ms.</summary>
-        public static float timeScale { get; set; } = 1;
     }
 }

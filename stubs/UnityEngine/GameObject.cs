@@ -12,8 +12,6 @@ namespace UnityEngine
         internal bool activeH;   // active in hierarchy, kept up to date by Engine.Sync
         internal bool dying;     // being destroyed: counts as inactive
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A new object is active, has no parent and is in the scene at once.</summary>
         public GameObject(string name) : this(name, true) { }
 
@@ -49,14 +47,6 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (!c.destroyed && c is T t) return t;
             return default;
-        }
-
-        public Component GetComponent(Type type)
-        {
-            if (destroyed) return null;
-            foreach (Component c in components)
-                if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-            return null;
         }
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));

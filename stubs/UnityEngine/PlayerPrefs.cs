@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine.PlayerPrefs): saved ints, floats and strings, kept in memory; Save/Load use a JSON file the host names.
+// Stand-in for Unity's engine (UnityEngine.PlayerPrefs): saved ints and strings, kept in memory; Save/Load use a JSON file the host names.
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
@@ -15,9 +15,6 @@ namespace UnityEngine
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         public static void SetInt(string key, int value) => values[key] = value;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static void SetFloat(string key, float value) => values[key] = value;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static void SetString(string key, string value) => values[key] = value ?? "";
@@ -28,7 +25,6 @@ namespace UnityEngine
         sealed class Stored
         {
             public Dictionary<string, int> ints = new Dictionary<string, int>();
-            public Dictionary<string, float> floats = new Dictionary<string, float>();
             public Dictionary<string, string> strings = new Dictionary<string, string>();
         }
 
@@ -39,7 +35,6 @@ namespace UnityEngine
             foreach (KeyValuePair<string, object> pair in values)
             {
                 if (pair.Value is int i) stored.ints[pair.Key] = i;
-                else if (pair.Value is float f) stored.floats[pair.Key] = f;
                 else stored.strings[pair.Key] = (string)pair.Value;
             }
             string dir = Path.GetDirectoryName(Path.GetFullPath(FilePath));
@@ -47,14 +42,16 @@ namespace UnityEngine
             File.WriteAllText(FilePath, JsonConvert.SerializeObject(stored, Formatting.Indented));
         }
 
-        /// <summary>Stand-in only: replaces the values with those in FilePath when that file exists.</summary>
+        /// <summary>
+        /// Stand-in only: replaces the values with those in FilePath when that file exists. A file saved
+        /// while floats were kept has a "floats" section (always empty: nothing set one); it is skipped.
+        /// </summary>
         public static void Load()
         {
             if (FilePath == null || !File.Exists(FilePath)) return;
             Stored stored = JsonConvert.DeserializeObject<Stored>(File.ReadAllText(FilePath)) ?? new Stored();
             values.Clear();
             foreach (KeyValuePair<string, int> pair in stored.ints) values[pair.Key] = pair.Value;
-            foreach (KeyValuePair<string, float> pair in stored.floats) values[pair.Key] = pair.Value;
             foreach (KeyValuePair<string, string> pair in stored.strings) values[pair.Key] = pair.Value;
         }
     }

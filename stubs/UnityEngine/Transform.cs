@@ -39,8 +39,6 @@ namespace UnityEngine
             set => m_LocalEulerAngles = parentT is null ? value : value - parentT.eulerAngles;
         }
 
-        public Quaternion rotation { get => Quaternion.Euler(eulerAngles); set => eulerAngles = value.eulerAngles; }
-
         /// <summary>What was last assigned, else (0, 1, 0).</summary>
         public Vector3 up { get => m_HasUp ? m_Up : Vector3.up; set { m_Up = value; m_HasUp = true; } }
 
