@@ -1,27 +1,12 @@
-// Stand-in for Unity's engine (UnityEngine.Events): UnityEvent and UnityEvent<T0> with runtime listeners.
+// Stand-in for Unity's engine (UnityEngine.Events): UnityEvent<T0> with runtime listeners.
 using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
-    public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
     /// <summary>Invoke calls the listeners added so far, in order; as in Unity, one whose target is a destroyed Object is skipped.</summary>
-    [Serializable]
-    public class UnityEvent
-    {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-
-        public void AddListener(UnityAction call) => calls.Add(call);
-
-        public void Invoke()
-        {
-            foreach (UnityAction call in calls.ToArray())
-                if (Listener.Live(call)) call();
-        }
-    }
-
     [Serializable]
     public class UnityEvent<T0>
     {
