@@ -1,4 +1,3 @@
-using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -9,11 +8,6 @@ using Xunit;
 /// </summary>
 public class CastRuleTests
 {
-    static void Cast(float hold)
-    {
-        Play.Do("tap UI_GameController ClickEnegy", "wait " + hold.ToString(CultureInfo.InvariantCulture), "tap UI_GameController ClickEnegy");
-    }
-
     [Theory]
     [InlineData(0.48f, "-15M", 15)]
     [InlineData(0.5f, "", 30)]
@@ -23,7 +17,7 @@ public class CastRuleTests
     public void WhereTheBarStopsSetsTheDepthBonus(float hold, string shown, int depth)
     {
         Play.Fresh();
-        Cast(hold);
+        Play.Cast(hold);
         UI_GameController ui = Rig.Ui;
         Assert.Equal(shown, ui.m_text.text);
         Assert.Equal(depth, BgMove.Instence.canDepth);
