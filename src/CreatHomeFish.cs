@@ -50,8 +50,6 @@ public class CreatHomeFish : MonoBehaviour
     /// </summary>
     public void FillLevel()
     {
-        // DeleteAll destroys the old cells but does not clear FishList, so the new cells are added
-        // after stale entries.
         DeleteAll();
         for (int i = IdStart; i <= IdEnd; i++)
         {
@@ -74,8 +72,8 @@ public class CreatHomeFish : MonoBehaviour
         }
     }
     /// <summary>
-    /// Reuses existing cells. List index 0 is id 1, and indexes above 48 map to 201 and up, so
-    /// index 49 becomes 201. This cutoff differs from the 44 used in FillLevel.
+    /// Reuses existing cells. List index 0 is id 1, and indexes above 43 map to 201 and up, so
+    /// index 44 (id 45) becomes 201, as in FillLevel.
     /// </summary>
     public void FillLevel_Open()
     {
@@ -84,8 +82,8 @@ public class CreatHomeFish : MonoBehaviour
            UI_FishHomeData cell_0 = FishList[i];
             cell_0.gameObject.SetActive(true);
              
-            if (i > 48)
-                cell_0.SetLevelText(this, i - 48 + 200);
+            if (i > 43)
+                cell_0.SetLevelText(this, i - 43 + 200);
             else
                 cell_0.SetLevelText(this, i + 1);
         }
@@ -104,6 +102,7 @@ public class CreatHomeFish : MonoBehaviour
             }
 
         }
+        FishList.Clear();
     }
     public void ClickClose()
     {
@@ -127,14 +126,14 @@ public class CreatHomeFish : MonoBehaviour
     }
    
     /// <summary>
-    /// One tick of the count-up: adds a tenth of the payout per tick. When nothing is left it shows
-    /// the stored total and stops repeating.
+    /// One tick of the count-up: adds a tenth of the payout per tick (the last tick only what is
+    /// left). When nothing is left it shows the stored total and stops repeating.
     /// </summary>
     void OneAddCoin()
     {
         if (CurrentAddCoinCount > 0)
         {
-            CurrentAllCoinCount += aveAddCoin;
+            CurrentAllCoinCount += System.Math.Min(aveAddCoin, CurrentAddCoinCount);
             m_CurrentCoinText.text = string.Format("{0:C0}", CurrentAllCoinCount);
             
             CurrentAddCoinCount -= aveAddCoin;
@@ -150,8 +149,8 @@ public class CreatHomeFish : MonoBehaviour
     public List<GameObject> AddCoinList = new List<GameObject>();
     /// <summary>
     /// Stores the coins at once and then only animates the text. Payouts under 10 use a step of 1,
-    /// and 25 coins step by 2. fishenum 1 and 2 pick the first two popups, and any other value
-    /// picks the third.
+    /// and 25 coins step by 2 (the last step 1). fishenum 1 and 2 pick the first two popups, and
+    /// any other value picks the third.
     /// </summary>
     public void RepatingAddCoin(int num,int fishenum)
     {

@@ -76,8 +76,9 @@ public class FishRodSaveDB {
                 {
                     int.TryParse(GameCompletedAndTimeList[i], out CompletedOrNot);
                      
-                    // Entries that fail to parse or parse as 0 are skipped.
-                    if (CompletedOrNot==0)
+                    // Entries that fail to parse or parse as 0 are skipped, and so is rod 1, which
+                    // is already first.
+                    if (CompletedOrNot==0 || CompletedOrNot==1)
                     {
                         continue;
                     }

@@ -4,13 +4,20 @@ public class GooglePlayComment : MonoBehaviour
 {
 
     /// <summary>
-    /// Marks the rating as done, opens the store page and hides the prompt.
+    /// Opens the store page, marks the rating as done once it opened and hides the prompt.
     /// </summary>
     public void Commennt()
     {
         VoiceContorller.Instence.PlayDianjiBtn();
-        PlayerAccountDB.SetGoComment();
-        OnRateToHuawei();
+        try
+        {
+            OnRateToHuawei();
+            PlayerAccountDB.SetGoComment();
+        }
+        catch (AndroidJavaException)
+        {
+            // No store app to open the page: the rating is asked for again later.
+        }
         this.gameObject.SetActive(false);
     }
     public void OnRateToHuawei()

@@ -47,9 +47,9 @@ public class OwnPlayerDB : MonoBehaviour {
             for (int i = 0; i < arrs.Length-1; i++)
             {
                 int.TryParse(arrs[i], out IsName);
-                // Ids of 6 or below, and unparsable entries, are dropped, so the seeded 7 comes
+                // Ids of 7 or below, and unparsable entries, are dropped, so the seeded 7 comes
                 // first and is not read in twice.
-                if (IsName <= 6)
+                if (IsName <= 7)
                     continue;
                 tempDict.Add(int.Parse(arrs[i]));
 

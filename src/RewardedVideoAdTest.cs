@@ -23,8 +23,12 @@ public class RewardedVideoAdTest : MonoBehaviour
     // Load RewardedVideo Button handler
     public void LoadRewardedVideo(string placementID)
 	{
-		// Each call builds a fresh ad for the placement, and the handlers below are bound to this
-		// object.
+		// Each call releases the previous ad and builds a fresh one for the placement, and the
+		// handlers below are bound to this object.
+		if (rewardedVideoAd != null)
+		{
+			rewardedVideoAd.Dispose();
+		}
 		rewardedVideoAd = new RewardedVideoAd(placementID);
 			// Register OnLoad and OnClose handlers
 		rewardedVideoAd.Register(this.gameObject);

@@ -18,6 +18,7 @@ public class SimplePlayerCtrl : MonoBehaviour
     Vector3 m_targetPickPos = Vector3.zero;
 
     public Vector3 LastDownPst;
+    bool m_WasHeld;
 
     int targetAngle;
 
@@ -36,9 +37,9 @@ public class SimplePlayerCtrl : MonoBehaviour
         {
             if (!BgMove.Instence.IsReturnCenter)
             {
-                // Records the press point and the target's position at that moment, so the drag
-                // moves by offset from where the press began.
-                if (Input.GetMouseButtonDown(0))
+                // Records the press point and the target's position at the first poll that sees
+                // the finger held, so the drag moves by offset from where the press began.
+                if (Input.GetMouseButton(0) && !m_WasHeld)
                 {
                     m_pickPos_mouse = m_cam.ScreenToWorldPoint(Input.mousePosition);
                     m_targetPickPos = m_targetTran.localPosition;
@@ -75,6 +76,7 @@ public class SimplePlayerCtrl : MonoBehaviour
 
 
         }
+        m_WasHeld = Input.GetMouseButton(0);
 
     }
 

@@ -41,9 +41,12 @@ public class UI_ControllerBox : MonoBehaviour
         GongXi.SetActive(false);
         SetNotShow();
 
-        // The listener is added on every enable and never removed in this class, so each reopen
-        // adds another.
+        // Added on every enable and removed on disable, so only an open box listens.
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
+    }
+    private void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
     }
     void OnEvent_ShowAD_Click(ShowResult_Ad arg0)
     {

@@ -196,6 +196,10 @@ public class UI_GameController : MonoBehaviour
         m_CurrentCoinText.text = string.Format("{0:C0}", PlayerAccountDB.GetAllCoin);
         SystemCommonEvent.Instance.GameUnityADEvent.AddListener(OnEvent_ShowAD_Click);
     }
+    private void OnDisable()
+    {
+        SystemCommonEvent.Instance.GameUnityADEvent.RemoveListener(OnEvent_ShowAD_Click);
+    }
     /// <summary>
     /// Grants the upgrade matching the ad that was requested. adEnum goes back to None, so a later
     /// finished ad grants nothing until another upgrade button sets it.
@@ -266,7 +270,7 @@ public class UI_GameController : MonoBehaviour
         // fish or zero coins) goes straight to showing the stored total.
         if (CurrentAddCoinCount > 0 && aveAddCoin > 0)
         {
-            CurrentAllCoinCount += aveAddCoin;
+            CurrentAllCoinCount += System.Math.Min(aveAddCoin, CurrentAddCoinCount);
             m_CurrentCoinText.text = string.Format("{0:C0}", CurrentAllCoinCount);
             CurrentAddCoinCount -= aveAddCoin;
         }
@@ -286,9 +290,9 @@ public class UI_GameController : MonoBehaviour
             }
             else
             {
-                // Integer share per caught fish, so the remainder is never animated. For example,
-                // 1000 over 3 fish gives 333 per tick, and the final OneAddCoin tick replaces the
-                // text with the stored total.
+                // Integer share per caught fish; the last tick adds only the remainder. For example,
+                // 1000 over 3 fish gives 333 per tick and then 1, and the final OneAddCoin tick
+                // replaces the text with the stored total.
                 aveAddCoin = num / currentFishCount;
 
             }

@@ -118,8 +118,7 @@ public class UI_Shop : MonoBehaviour
     public void FillLevel()
     {
         ChangePlayerFishRod();
-        // Old cells are destroyed before refilling, but levelList keeps the destroyed entries, so
-        // it grows on each call.
+        // Old cells are destroyed and levelList emptied before refilling.
         DeleteAll();
         SetCoinText();
         OwnFishRodIdList = FishRodSaveDB.Instance.GetDict();  //所有鱼竿List集合
@@ -201,9 +200,13 @@ public class UI_Shop : MonoBehaviour
                 levelDataItem.Unpurchased();
 
             }
-            else
+            else if (i == PlayerAccountDB.GetCurrentPlayerId)
             {
                 levelDataItem.Use();
+            }
+            else
+            {
+                levelDataItem.AlardyBug();
             }
         }
     }
@@ -220,6 +223,7 @@ public class UI_Shop : MonoBehaviour
                 Destroy(temData.gameObject);
             }
         }
+        levelList.Clear();
     }
 
     /// <summary>
@@ -235,6 +239,7 @@ public class UI_Shop : MonoBehaviour
                 Destroy(temData.gameObject);
             }
         }
+        PlayerlList.Clear();
     }
     /// <summary>
     /// 换游戏界面的鱼钩显示
@@ -285,6 +290,8 @@ public class UI_Shop : MonoBehaviour
     {
         VoiceContorller.Instence.PlayDianjiBtn();
         m_PlayerControllerAnimator.Play("Left");
+        // Moving left picks player 7, which is always owned.
+        PlayerAccountDB.SetCurrentPlayerId(7);
         LeftBtn.SetActive(false);
         RightBtn.SetActive(true);
     }

@@ -123,7 +123,12 @@ public class JobTests
         Assert.Contains("m_text: -15M", Play.Show());
         Play.Do("wait 1.4", "touch 540", "wait 0.05", "touch 1000", "wait 0.1", "touch up");
         Transform hook = GameObject.Find("RopeEnd").transform;
-        Assert.Equal(Play.Get<DragShopBg>("DragShopBg").Width, hook.localPosition.x);
+        float width = Play.Get<DragShopBg>("DragShopBg").Width;
+        Assert.Equal(width, hook.localPosition.x);
+        // Input is polled every 20 ms (two frames); after 60 ms the press's first frame falls
+        // between two polls, and the drag still starts where the press was made.
+        Play.Do("wait 0.06", "touch 100", "wait 0.02", "touch 60", "wait 0.05", "touch up");
+        Assert.Equal(width - 100, hook.localPosition.x);
         Assert.Equal(-800f, hook.localPosition.y);
         Assert.Equal(15, DeepestShown(1));
         Assert.DoesNotContain("m_DepthTest", WaitFor("Landing:"));
@@ -251,7 +256,10 @@ public class JobTests
         Assert.Equal(7, PlayerPrefs.GetInt("CurrentPlayerId", 7));
         Play.Do("tap PlayerData_8 ClickBuyBtn", "wait 0.1");
         Assert.Contains("currentCoinText: $1,000", Play.Show());
-        Play.Do("tap PlayerData_8 ClickUseBtn", "tap PlayerData_7 ClickUseBtn", "tap UI_Shop ClickLeftBtn", "tap UI_Shop ClickRightBtn");
+        Assert.Equal(new List<int> { 7, 8 }, OwnPlayerDB.Instance.GetDict());
+        Play.Do("tap PlayerData_8 ClickUseBtn", "tap PlayerData_7 ClickUseBtn", "tap UI_Shop ClickRightBtn", "tap UI_Shop ClickLeftBtn");
+        Assert.Equal(7, PlayerPrefs.GetInt("CurrentPlayerId"));
+        Play.Do("tap UI_Shop ClickRightBtn");
         Assert.Equal(8, PlayerPrefs.GetInt("CurrentPlayerId"));
         Play.Do("tap UI_Shop ClickShopReturnBtn", "wait 0.1");
         Assert.Contains("Idle: boy with rod 1", Play.Show());
@@ -278,6 +286,11 @@ public class JobTests
         Play.Do("tap CreatHomeFish ReturnBtn", "wait 0.1");
         Assert.False(Active("CreatHomeFish"));
         Assert.True(Active("MainBg"));
+        // Filled again with ids past 44 (shown as 201 and up), then reopened: the same cells and ids.
+        CreatHomeFish.Instence.IdEnd = 47;
+        Play.Do("tap UI_GameController ClickFishHomeBtn", "tap CreatHomeFish FillLevel", "wait 0.1",
+            "tap CreatHomeFish ReturnBtn", "tap UI_GameController ClickFishHomeBtn", "wait 0.1");
+        Assert.Equal(Enumerable.Range(1, 44).Concat(new[] { 201, 202, 203 }), CreatHomeFish.Instence.FishList.Select(c => c.FishId));
     }
 
     [Fact]

@@ -41,6 +41,7 @@ public static class Play
         Facebook.Unity.FB.SharedLinks.Clear();
         CodX.Android.AndroidCommons.Vibrations.Clear();
         AndroidJavaObject.Calls.Clear();
+        AndroidJavaObject.NoActivityFound = false;
         AudienceNetwork.AudienceNetworkStandIn.LoadsFail = adsFail;
         GoogleMobileAds.Api.AdMobStandIn.LoadsFail = adsFail;
         // A new process: IapVerifyTest has no store controller in its static fields yet.

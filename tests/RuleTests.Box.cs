@@ -33,8 +33,7 @@ public class BoxRuleTests
             Assert.Equal(new[] { shown }, Enumerable.Range(0, 6).Where(i => box.AwardList[i].activeSelf));
             Assert.Equal(levels, PlayerAccountDB.GetDepthLevel + "," + PlayerAccountDB.GetNetLevel + "," + PlayerAccountDB.GetLostLevel);
             Assert.Equal(coins, PlayerAccountDB.GetAllCoin);
-            // Owned rods as a set (the store reads the always-owned rod 1 in again).
-            Assert.Equal(rods, string.Join(",", FishRodSaveDB.Instance.GetDict().Distinct()));
+            Assert.Equal(rods, string.Join(",", FishRodSaveDB.Instance.GetDict()));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine.Events): UnityEvent<T0> with runtime listeners.
+// Stand-in for Unity's engine (UnityEngine.Events): UnityEvent<T0> with runtime listeners (added and removed).
 using System;
 using System.Collections.Generic;
 
@@ -13,6 +13,8 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => calls.Add(call);
+
+        public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
 
         public void Invoke(T0 arg0)
         {

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine.AndroidJavaObject, AndroidJavaClass): the Java bridge of a device, which records the calls made on it; startActivity prints the intent that was built.
+// Stand-in for Unity's engine (UnityEngine.AndroidJavaObject, AndroidJavaClass, AndroidJavaException): the Java bridge of a device, which records the calls made on it; startActivity prints the intent that was built.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,6 +16,12 @@ namespace UnityEngine
     {
         /// <summary>Stand-in only: every call made on any Java object or class, in order.</summary>
         public static readonly List<string> Calls = new List<string>();
+
+        /// <summary>
+        /// Set only by a test: while true, startActivity throws AndroidJavaException, as on a device
+        /// with no app for the intent (ActivityNotFoundException). Default false.
+        /// </summary>
+        public static bool NoActivityFound;
 
         readonly string className;
         readonly Dictionary<string, string> set = new Dictionary<string, string>();
@@ -35,6 +41,8 @@ namespace UnityEngine
         public void Call(string methodName, params object[] args)
         {
             Record(methodName, args);
+            if (methodName == "startActivity" && NoActivityFound)
+                throw new AndroidJavaException("android.content.ActivityNotFoundException: No Activity found to handle Intent");
             if (methodName == "startActivity" && args.Length == 1 && args[0] is AndroidJavaObject intent)
                 Console.WriteLine("startActivity: action=" + intent.Get("Action") + " data=" + intent.Get("Data") + " package=" + intent.Get("Package"));
         }
@@ -77,6 +85,12 @@ namespace UnityEngine
 
         static string Arg(object a) => a is AndroidJavaObject o ? o.text : Convert.ToString(a, CultureInfo.InvariantCulture);
         static string Args(object[] args) => string.Join(", ", (args ?? new object[0]).Select(Arg));
+    }
+
+    /// <summary>A Java exception thrown through the bridge.</summary>
+    public sealed class AndroidJavaException : Exception
+    {
+        internal AndroidJavaException(string message) : base(message) { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

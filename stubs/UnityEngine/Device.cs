@@ -5,12 +5,11 @@ namespace UnityEngine
 {
     /// <summary>
     /// The host holds and lifts the mouse (finger) with SetMouseButton and moves it by setting
-    /// mousePosition. GetMouseButtonDown is true from the press until one Engine.Step has completed.
+    /// mousePosition.
     /// </summary>
     public static class Input
     {
         static readonly bool[] isHeld = new bool[3];
-        static readonly bool[] down = new bool[3];
 
         /// <summary>Settable in the stand-in (screen pixels).</summary>
         public static Vector3 mousePosition { get; set; }
@@ -18,20 +17,14 @@ namespace UnityEngine
         /// <summary>Stand-in only: the host presses (held true) or lifts a mouse button (0: the finger).</summary>
         public static void SetMouseButton(int button, bool held)
         {
-            if (held && !isHeld[button]) down[button] = true;
-            if (!held) down[button] = false;
             isHeld[button] = held;
         }
 
         public static bool GetMouseButton(int button) => isHeld[button];
-        public static bool GetMouseButtonDown(int button) => down[button];
-
-        internal static void EndFrame() => Array.Clear(down);
 
         internal static void Release()
         {
             Array.Clear(isHeld);
-            Array.Clear(down);
             mousePosition = Vector3.zero;
         }
     }

@@ -78,7 +78,6 @@ namespace UnityEngine
             finally
             {
                 inStep = false;
-                Input.EndFrame();
             }
             if (sceneLoad != null)
             {
