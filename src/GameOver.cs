@@ -78,6 +78,7 @@ public class GameOver : MonoBehaviour
             if (adEnum == AdEnum.AddCoin)
             {
                 LookAdAddCoinObj.SetActive(false);
+                AwardCoin = Random.Range(5, 11);
                 CreatAward(0);
             }
             else if (adEnum == AdEnum.OneMore)
@@ -234,6 +235,7 @@ public class GameOver : MonoBehaviour
         }
         else
         {
+            TaskText.text = Info.EnDirection;
         }
         // CurrentTaskFinish 1 with AGetAward 1 means the reward has not been claimed yet.
         // AGetAward 0 means it was already claimed.
@@ -296,7 +298,7 @@ public class GameOver : MonoBehaviour
         string Ssec = "00";
         string Msec = "00";
         // timer is in milliseconds: 75300 gives minutes 01 and seconds 15. The last field is timer
-        // % 1000 without padding, giving "01:15:300", and 5 ms shows as "5".
+        // % 1000 padded to three digits, giving "01:15:300", and 5 ms shows as "005".
         if (timer / 1000 / 60 < 10)
         {
             //分钟
@@ -316,7 +318,7 @@ public class GameOver : MonoBehaviour
             Ssec = ((timer - timer / 1000 / 60 * 1000 * 60) / 1000).ToString();
         }
         //毫秒
-        Msec = (timer % 1000).ToString();
+        Msec = (timer % 1000).ToString("000");
         //最终显示
         timertext.text = Mmin + ":" + Ssec + ":" + Msec;
     }
@@ -327,7 +329,8 @@ public class GameOver : MonoBehaviour
     public void CreatAward(int index)
     {
         // index picks the prefab: 0 is the ad coin reward, 1 is the task reward, 2 is the win
-        // special-coin reward.
+        // special-coin reward. Only the win award ticks special coins.
+        IsCoin = index != 2;
         GameObject award = Instantiate(AddCoinAndSpecailPrafabs[index], this.transform.position, Quaternion.identity) as GameObject;
         award.transform.SetParent(m_Canvas);
         RectTransform rect = award.GetComponent<RectTransform>();
