@@ -92,9 +92,8 @@ public class UI_NewPicture : MonoBehaviour
         else
         {
             m_ContnueBtn.SetActive(false);
-            // Deactivating this object does not cancel the Invoke below, since Invoke runs on an
-            // enabled MonoBehaviour only while active; the call is made after SetActive(false)
-            // here.
+            // Deactivating this object does not cancel the Invoke below: Invokes keep running on
+            // an inactive object, so the result panel still opens after SetActive(false) here.
             gameObject.SetActive(false);
             // A pending box takes priority over the result screen; the flag is reset so the box
             // opens only once.
