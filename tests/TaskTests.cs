@@ -40,7 +40,7 @@ public class TaskTests
     [Fact]
     public void APerfectCastCountsAndIsKeptWhileOtherCastsDoNotCount()
     {
-        // Task 2, "Make 2 perfect casts" (Job12 completes it), keeps its progress between runs.
+        // Task 2, "Make 2 perfect casts" (the scene test completes it), keeps its progress between runs.
         Play.Fresh("FinishTaskId", 1);
         Play.Cast(1.16f);
         Assert.Equal(1, GameConTask.Instence.CurrentFirstTaskFinishCount);

@@ -9,9 +9,9 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// One test per job of JOBS.md, played through the example's scenes with typed commands.
+/// One test for each thing the game does, played through the example's scenes with typed commands.
 /// </summary>
-public class JobTests
+public class SceneTests
 {
     /// <summary>Runs the commands and returns what they wrote to the log (Debug.Log).</summary>
     static string Log(params string[] commands)
@@ -84,7 +84,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job01_MainScreenShowsCoinsUpgradePricesLevelsAndTask()
+    public void MainScreenShowsCoinsUpgradePricesLevelsAndTask()
     {
         Play.Fresh("AllCoin", 1234, "DepthLevel", 3, "NetLevel", 2);
         string s = Play.Show();
@@ -97,7 +97,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job02_CastStopsThePowerBarAndSetsTheDepth()
+    public void CastStopsThePowerBarAndSetsTheDepth()
     {
         Play.Fresh();
         Play.Cast(1.2f);
@@ -116,7 +116,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job03_TheLineDivesToTheDepthThenComesBackUpAndTheHookDrags()
+    public void TheLineDivesToTheDepthThenComesBackUpAndTheHookDrags()
     {
         Play.Fresh();
         Play.Cast(0.3f);
@@ -138,7 +138,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job04_FishTouchedOnTheWayUpAreCaughtUntilTheNetIsFull()
+    public void FishTouchedOnTheWayUpAreCaughtUntilTheNetIsFull()
     {
         Play.Fresh();
         Play.Cast(0.3f);
@@ -159,7 +159,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job05_PayoutCountsTheCoinsRecordsNewFishAndShowsTheAlbum()
+    public void PayoutCountsTheCoinsRecordsNewFishAndShowsTheAlbum()
     {
         Play.Fresh();
         Play.Cast(0.3f);
@@ -175,7 +175,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job06_CollectingX3ThroughAnAdPaysTheRoundAndRound8AsksForARating()
+    public void CollectingX3ThroughAnAdPaysTheRoundAndRound8AsksForARating()
     {
         Play.Fresh("PlayGameCount", 7);
         string s = RoundToResult();
@@ -194,7 +194,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job07_ACaughtChestOpensTheBoxPanelAndAnAdOpensIt()
+    public void ACaughtChestOpensTheBoxPanelAndAnAdOpensIt()
     {
         // Seed 11: the chest roll of the first cast is under 5; more than 20 rounds played.
         Play.FreshIn("MainScene", 11, "PlayGameCount", 20);
@@ -214,7 +214,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job08_UpgradesAreBoughtWithCoinsOrAnAdAndMaxedOnesShowMax()
+    public void UpgradesAreBoughtWithCoinsOrAnAdAndMaxedOnesShowMax()
     {
         Play.Fresh("AllCoin", 300, "LostLevel", 60);
         Assert.Contains("m_MaxObj: MAX", Play.Show());
@@ -230,7 +230,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job09_ARodBoughtAndUsedInTheShopAppliesToTheNextCast()
+    public void ARodBoughtAndUsedInTheShopAppliesToTheNextCast()
     {
         Play.Fresh("AllCoin", 600);
         Play.Do("tap UI_GameController ClickShopBtn", "wait 0.1");
@@ -249,7 +249,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job10_TheBoughtPlayerIsPickedAndShownOnTheMainScreenAndResultPanel()
+    public void TheBoughtPlayerIsPickedAndShownOnTheMainScreenAndResultPanel()
     {
         Play.Fresh("AllCoin", 6000);
         Play.Do("tap UI_GameController ClickShopBtn", "wait 0.1", "tap UI_Shop ClickRightBtn");
@@ -269,7 +269,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job11_TheAquariumShowsCaughtUnseenAndNewFishAndPaysForANewOne()
+    public void TheAquariumShowsCaughtUnseenAndNewFishAndPaysForANewOne()
     {
         Play.Fresh(OwnFisnIdDB.OwnFishIdKey, "1,2,", NewFishDB.levelTimeKey, "0,2,");
         Play.Do("tap UI_GameController ClickFishHomeBtn", "wait 0.1");
@@ -294,7 +294,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job12_APerfectCastCompletesThePerfectCastTaskWhichShowsTicked()
+    public void APerfectCastCompletesThePerfectCastTaskWhichShowsTicked()
     {
         Play.Fresh("FinishTaskId", 1, TaskBarDB.NeedAddKey, 1);
         string s = Play.Show();
@@ -307,7 +307,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job13_TimeAwayOffersMinutesTimesRateCappedAt120Minutes()
+    public void TimeAwayOffersMinutesTimesRateCappedAt120Minutes()
     {
         Play.Fresh();
         Play.Do("pause");
@@ -328,7 +328,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job14_TheGuideStepsThroughItsPagesBlocksCastingAndTheArrowHidesOnceTheHookMoves()
+    public void TheGuideStepsThroughItsPagesBlocksCastingAndTheArrowHidesOnceTheHookMoves()
     {
         Play.Fresh("FirstGetNewFish", 1);
         Assert.Contains("Page1: guide 1/5", Play.Show());
@@ -355,7 +355,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job15_AFailedAudienceNetworkLoadFallsBackToAdMobAndInterstitialsShow()
+    public void AFailedAudienceNetworkLoadFallsBackToAdMobAndInterstitialsShow()
     {
         Play.Fresh();
         AudienceNetwork.AudienceNetworkStandIn.LoadsFail = true;
@@ -368,7 +368,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job16_TheRemoveAdsPurchaseGrantsNothingUnpaidAndRemovesAdsWhenPaid()
+    public void TheRemoveAdsPurchaseGrantsNothingUnpaidAndRemovesAdsWhenPaid()
     {
         System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("127.0.0.1", 9);
         Play.Fresh();
@@ -384,7 +384,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job17_SharingFromTheAlbumSharesTheStoreLink()
+    public void SharingFromTheAlbumSharesTheStoreLink()
     {
         Play.Fresh();
         Play.Cast(0.3f);
@@ -397,7 +397,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job18_ShopAquariumOfflineX2AndPurchaseClicksAreReported()
+    public void ShopAquariumOfflineX2AndPurchaseClicksAreReported()
     {
         Play.Fresh();
         Play.Do("tap UI_GameController ClickShopBtn", "wait 0.1", "tap UI_Shop ClickShopReturnBtn",
@@ -408,7 +408,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job19_GameOverShowsTimesANewRecordAndCountsTheTaskAwardUp()
+    public void GameOverShowsTimesANewRecordAndCountsTheTaskAwardUp()
     {
         Play.FreshIn("GameOver", 7, "CurrentLongTime", 75300, "BestLongTime", 5000, "AllCoin", 100,
             "CurrentTaskFinish", 1, "PlayerDieCount", 5);
@@ -430,7 +430,7 @@ public class JobTests
     }
 
     [Fact]
-    public void Job20_TheSpineCharacterIdlesPlaysADefeatOnceAndTheShopSceneIsAskedFor()
+    public void TheSpineCharacterIdlesPlaysADefeatOnceAndTheShopSceneIsAskedFor()
     {
         Play.FreshIn("GameOver", 7);
         Spine.AnimationState state = Play.Get<Spine.Unity.SkeletonAnimation>("PlayAnimRabbit").state;
