@@ -246,9 +246,9 @@ public class BgMove : MonoBehaviour
     /// </summary>
     public void CheckBoxShow()
     {
-        int a = Random.Range(0, 100);
+        int chance = Random.Range(0, 100);
         // A 5% chance, and only after more than 20 games played.
-        if (a < 5 && PlayerAccountDB.GetPlayGameCount > 20)
+        if (chance < 5 && PlayerAccountDB.GetPlayGameCount > 20)
         {
             m_Box.SetActive(true);
             m_Box.transform.localPosition = m_BoxPst;

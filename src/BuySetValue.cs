@@ -64,8 +64,8 @@ public class BuySetValue : MonoBehaviour
                 if (needCoin >= 150000 && UI_GameController.Instence.GameCount >= 3)
                 {
                     //可以置灰
-                    int a = Random.Range(0, 100);
-                    if (a >= 20)
+                    int chance = Random.Range(0, 100);
+                    if (chance >= 20)
                     {
                         m_coinObj.SetActive(true);
                         m_AdObj.SetActive(false);

@@ -110,16 +110,16 @@ public class ControllerCreatFish : MonoBehaviour
         // MainFishCount fish. Every other id also adds OtherFishCount neighbour fish.
         if (info.MainFishId < 200 && info.MainFishId > 100)
         {
-            int i = Random.Range(0, 100);
-            if (i < 60)
+            int chance = Random.Range(0, 100);
+            if (chance < 60)
             {
                 GameObject GoFish = Instantiate(otherFishInfo.SceneFishprefab, this.transform.position, Quaternion.identity);
                 GoFish.transform.SetParent(m_SceneFishTransform);
                 // The int Random.Range excludes MinLine, so the row falls in [MaxLine, MinLine).
                 // Each row is 100 local units, so row -5 sits at y -500.
-                int time = Random.Range(info.MaxLine, info.MinLine);
+                int row = Random.Range(info.MaxLine, info.MinLine);
                 int weizhi = Random.Range(-200, 200);
-                GoFish.transform.localPosition = new Vector3(weizhi, time * 100, 0);
+                GoFish.transform.localPosition = new Vector3(weizhi, row * 100, 0);
                 GoFish.transform.localScale = Vector3.one;
                 Fishcount++;
                 GoFish.name = "specailfish" + index;
@@ -150,9 +150,9 @@ public class ControllerCreatFish : MonoBehaviour
             {
                 GameObject GoFish = Instantiate(otherFishInfo.SceneFishprefab, this.transform.position, Quaternion.identity);
                 GoFish.transform.SetParent(m_SceneFishTransform);
-                int time = Random.Range(info.MaxLine,info.MinLine);
+                int row = Random.Range(info.MaxLine,info.MinLine);
                 int weizhi = Random.Range(-200, 200);
-                GoFish.transform.localPosition = new Vector3(weizhi, time * 100, 0);
+                GoFish.transform.localPosition = new Vector3(weizhi, row * 100, 0);
                 GoFish.transform.localScale = Vector3.one;
                 Fishcount++;
                 GoFish.name = "xiyouyu" + index;
@@ -166,9 +166,9 @@ public class ControllerCreatFish : MonoBehaviour
             {
                 GameObject GoFish = Instantiate(otherFishInfo.SceneFishprefab, this.transform.position, Quaternion.identity);
                 GoFish.transform.SetParent(m_SceneFishTransform);
-                int time = Random.Range(info.MaxLine,info.MinLine);
+                int row = Random.Range(info.MaxLine,info.MinLine);
                     int weizhi = Random.Range(-200, 200);
-                GoFish.transform.localPosition = new Vector3(weizhi,time*100,0);
+                GoFish.transform.localPosition = new Vector3(weizhi,row*100,0);
                 GoFish.transform.localScale = Vector3.one;
                 Fishcount++;
                 GoFish.name = "fish" + index;
@@ -200,9 +200,9 @@ public class ControllerCreatFish : MonoBehaviour
                 GameFishDataTableInfo nextFish = LoadGameConfigDB.Instance.GetFishInfo(nextFishId);
                 GameObject GoFish = Instantiate(nextFish.SceneFishprefab, this.transform.position, Quaternion.identity);
                 GoFish.transform.SetParent(m_SceneFishTransform);
-                int time = Random.Range(info.MaxLine,info.MinLine);
+                int row = Random.Range(info.MaxLine,info.MinLine);
                 int weizhi = Random.Range(-200, 200);
-                GoFish.transform.localPosition = new Vector3(weizhi, time * 100,0);
+                GoFish.transform.localPosition = new Vector3(weizhi, row * 100,0);
                 GoFish.transform.localScale = Vector3.one;
                 Fishcount++;
                 GoFish.name = "suijifish" + index;

@@ -16,8 +16,8 @@ public class FishFreeMove : MonoBehaviour {
  
 		Fish = this.transform;
         // An even roll, about half the time, starts the fish at 180 degrees on Y.
-        int temp =Random.Range(0, 100);
-        if (temp % 2 == 0)
+        int chance =Random.Range(0, 100);
+        if (chance % 2 == 0)
         {
             IsRight = true;
         }

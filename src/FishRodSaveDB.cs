@@ -54,35 +54,35 @@ public class FishRodSaveDB {
         // The rod with id 1 is always present, even when nothing is saved.
         List<int> currentDict = GetEmptyDict();
 
-        string GameCompletedAndTime = PlayerPrefs.GetString(FishRodId);
+        string value = PlayerPrefs.GetString(FishRodId);
 
-        if (string.IsNullOrEmpty(GameCompletedAndTime))
+        if (string.IsNullOrEmpty(value))
         {
             return currentDict;
         }
         else
         {
-            int CompletedOrNot = 0;
+            int id = 0;
 
-            string[] GameCompletedAndTimeList = GameCompletedAndTime.Split(',');
+            string[] arrs = value.Split(',');
 
-            if (GameCompletedAndTimeList.Length > 0)
+            if (arrs.Length > 0)
             {
 
 
                 // Skips the last element because the trailing comma always leaves an empty final
                 // piece.
-                for (int i = 0; i < GameCompletedAndTimeList.Length - 1; i++)
+                for (int i = 0; i < arrs.Length - 1; i++)
                 {
-                    int.TryParse(GameCompletedAndTimeList[i], out CompletedOrNot);
+                    int.TryParse(arrs[i], out id);
                      
                     // Entries that fail to parse or parse as 0 are skipped, and so is rod 1, which
                     // is already first.
-                    if (CompletedOrNot==0 || CompletedOrNot==1)
+                    if (id==0 || id==1)
                     {
                         continue;
                     }
-                    currentDict.Add(int.Parse(GameCompletedAndTimeList[i]));
+                    currentDict.Add(int.Parse(arrs[i]));
                 }
             }
 

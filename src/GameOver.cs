@@ -187,9 +187,9 @@ public class GameOver : MonoBehaviour
     void TaskDaoJishi()
     {
         string timer = string.Empty;
-        int timerrrr = PlayerTimeCtrl.Instace.GetTaskFlashdown();
+        int secondsLeft = PlayerTimeCtrl.Instace.GetTaskFlashdown();
         // When the countdown runs out, the task is marked as renewable and finished.
-        if (timerrrr <= 0)
+        if (secondsLeft <= 0)
         {
             PlayerAccountDB.SetTaskCannEW(1);
             PlayerAccountDB.SetCurrentTaskFinish(1);
@@ -197,29 +197,29 @@ public class GameOver : MonoBehaviour
         }
         else
         {
-            // timerrrr is in seconds: 125 gives 02 minutes and 05 seconds, shown as "00:02:05".
+            // secondsLeft 125 gives 02 minutes and 05 seconds, shown as "00:02:05".
             // The hours field is always "00".
-            int timer1 = (int)(timerrrr / 60);
-            int timer2 = timerrrr % 60;
-            if (timer1 < 10 || timer2 < 10)
+            int minutes = secondsLeft / 60;
+            int seconds = secondsLeft % 60;
+            if (minutes < 10 || seconds < 10)
             {
-                if (timer1 < 10 && timer2 < 10)
+                if (minutes < 10 && seconds < 10)
                 {
-                    timer = "00:0" + timer1 + ":0" + timer2;
+                    timer = "00:0" + minutes + ":0" + seconds;
                 }
-                else if (timer1 < 10)
+                else if (minutes < 10)
                 {
-                    timer = "00:0" + timer1 + ":" + timer2;
+                    timer = "00:0" + minutes + ":" + seconds;
                 }
                 else
                 {
-                    timer = "00:" + timer1 + ":0" + timer2;
+                    timer = "00:" + minutes + ":0" + seconds;
                 }
 
             }
             else
             {
-                timer = "00:" + (int)(timer1) + ":" + (timer2);
+                timer = "00:" + minutes + ":" + seconds;
             }
         }
         DaoJiShiText.text = timer;

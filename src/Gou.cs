@@ -213,11 +213,11 @@ public class Gou : MonoBehaviour {
     /// </summary>
     void CreatPict(FishEnum fishEnum)
     {
-        int count = UnityEngine.Random.Range(0, PicturePstList.Count);
+        int slot = UnityEngine.Random.Range(0, PicturePstList.Count);
         GameObject obj= Instantiate(m_imagePrefab, transform.position, Quaternion.identity);
         obj.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite = m_spr;
         obj.transform.GetChild(0).GetComponent<UnityEngine.UI.Image>().SetNativeSize();
-        obj.transform.SetParent(PicturePstList[count]);
+        obj.transform.SetParent(PicturePstList[slot]);
         obj.transform.localPosition = Vector3.zero;
         obj.transform.localScale = Vector3.one;
         // The int overload of Range excludes the maximum, so the anchor height is 0 to 9.

@@ -42,7 +42,7 @@ public class NewFishDB  {
             return tempDict;
 
 
-        int IsName = 0;
+        int id = 0;
         string[] arrs = value.Split(','); //中那个字符分割
 
         if (arrs.Length > 0)
@@ -50,11 +50,11 @@ public class NewFishDB  {
             // Skips the last split part, which is empty because every id ends with a comma.
             for (int i = 0; i < arrs.Length - 1; i++)
             {
-                int.TryParse(arrs[i], out IsName);
+                int.TryParse(arrs[i], out id);
 
                 // Ids that parse to 0 or fail to parse are dropped, so the single 0 placeholder
                 // from GetEmptyDict is never duplicated.
-                if (IsName == 0)
+                if (id == 0)
                     continue;
                 tempDict.Add(int.Parse(arrs[i]));
 

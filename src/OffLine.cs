@@ -87,13 +87,13 @@ public class OffLine : MonoBehaviour
 {
             // Seconds away. Anything up to 119 seconds gives no panel, because 119 / 60 = 1 in
             // integer division.
-            int timeNumber12 = PlayerLevelTimeDB.Instance.GetAddEnegy();
+            int secondsAway = PlayerLevelTimeDB.Instance.GetAddEnegy();
 
-            if (timeNumber12 >= 20)//正式20
+            if (secondsAway >= 20)//正式20
             {
 
             }
-            if ((timeNumber12 / 60) <= 1)
+            if ((secondsAway / 60) <= 1)
             {
              
                 return;
@@ -101,13 +101,13 @@ public class OffLine : MonoBehaviour
 
             m_OffLinePanel.SetActive(true);
             // Capped at 7200 seconds, which is 120 minutes.
-            if ((timeNumber12 / 60) >= 120)
+            if ((secondsAway / 60) >= 120)
             {
-                timeNumber12 = 7200;
+                secondsAway = 7200;
             }
             // Coins are minutes times a per-minute rate that grows with the level. For example, 10
             // minutes at level 0 gives 10 * (int)6.8 = 60.
-            AddCoinCount = (timeNumber12 / 60) * (int)(6.8f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
+            AddCoinCount = (secondsAway / 60) * (int)(6.8f * Mathf.Pow(2.72f, 0.2075f * PlayerAccountDB.GetLostLevel));
             m_AddLineCoinText.text = "+" + string.Format("{0:C0}", AddCoinCount);
 }
 

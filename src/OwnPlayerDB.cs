@@ -39,17 +39,17 @@ public class OwnPlayerDB : MonoBehaviour {
             return tempDict;
 
 
-        int IsName = 0;
+        int id = 0;
         string[] arrs = value.Split(','); //中那个字符分割
 
         if (arrs.Length > 0)
         {
             for (int i = 0; i < arrs.Length-1; i++)
             {
-                int.TryParse(arrs[i], out IsName);
+                int.TryParse(arrs[i], out id);
                 // Ids of 7 or below, and unparsable entries, are dropped, so the seeded 7 comes
                 // first and is not read in twice.
-                if (IsName <= 7)
+                if (id <= 7)
                     continue;
                 tempDict.Add(int.Parse(arrs[i]));
 

@@ -47,10 +47,10 @@ public class SimplePlayerCtrl : MonoBehaviour
                 if (Input.GetMouseButton(0))
                 {
 
-                    Vector3 mousePos = m_cam.ScreenToWorldPoint(Input.mousePosition) - m_pickPos_mouse;
+                    Vector3 dragOffset = m_cam.ScreenToWorldPoint(Input.mousePosition) - m_pickPos_mouse;
                     // Sensitivity scales the finger offset; with 2.5, a 1-unit drag moves the
                     // target 2.5 units.
-                    float tmpx = m_targetPickPos.x + mousePos.x * m_sensitivity;
+                    float tmpx = m_targetPickPos.x + dragOffset.x * m_sensitivity;
                     m_targetTran.localPosition = new Vector3(tmpx, m_targetTran.localPosition.y, 0);
 
                     Vector3 xiaPos = m_targetTran.localPosition;

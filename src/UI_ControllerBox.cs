@@ -109,29 +109,29 @@ public class UI_ControllerBox : MonoBehaviour
         AddCoin = 0;
         // Range 0..99: 10% each for offline, line and net upgrades, 5% each for rods 5 and 6, 60%
         // coins.
-        int ramd = Random.Range(0, 100);
-        if (ramd < 10)
+        int chance = Random.Range(0, 100);
+        if (chance < 10)
         {
             Debug.Log("离线");
             PlayerAccountDB.SetLostLevel();
             index = 2;
             UI_GameController.Instence.SetTextNumber();
         }
-        else if (ramd < 20)
+        else if (chance < 20)
         {
             Debug.Log("鱼线");
             PlayerAccountDB.SetDepthLevel();
             index = 1;
             UI_GameController.Instence.SetTextNumber();
         }
-        else if (ramd < 30)
+        else if (chance < 30)
         {
             Debug.Log("渔网");
             PlayerAccountDB.SetNetLevel();
             UI_GameController.Instence.SetTextNumber();
             index = 0;
         }
-        else if (ramd < 35)
+        else if (chance < 35)
         {
             Debug.Log("传奇");
 
@@ -150,7 +150,7 @@ public class UI_ControllerBox : MonoBehaviour
             }
 
         }
-        else if (ramd < 40)
+        else if (chance < 40)
         {
             Debug.Log("宝石");
 

@@ -81,8 +81,8 @@ public class UI_OverScript : MonoBehaviour
         m_TaskText.text = Info.EnDirection;
         // Range(0, 100) gives 0..99; values above 30 (69 of 100) show the x2 button, the rest the
         // x3 button.
-        int a = UnityEngine.Random.Range(0, 100);
-        if (a > 30)//按百分比来
+        int chance = UnityEngine.Random.Range(0, 100);
+        if (chance > 30)//按百分比来
         {
             m_DoubleCoin.SetActive(true);
             m_ThreeCoin.SetActive(false);
@@ -146,8 +146,8 @@ public class UI_OverScript : MonoBehaviour
         // of 100 clicks show one.
         if (PlayerAccountDB.GetPlayGameCount > 10)
         {
-            int a = UnityEngine.Random.Range(0, 100);
-            if (PlayerAccountDB.GetHaveAds == 0 && a > 40)
+            int chance = UnityEngine.Random.Range(0, 100);
+            if (PlayerAccountDB.GetHaveAds == 0 && chance > 40)
             {
                 AdmobModeCeShi.Instence.Cone();
             }

@@ -102,8 +102,8 @@ public class UI_Shop : MonoBehaviour
         Height = Screen.height;
         Width = Screen.width;
         // Height over width rounded to one decimal, e.g. 1920/1080 gives 1.8.
-        float a = (float)System.Math.Round((double)(Height / Width), 1);
-        Debug.Log(a);
+        float ratio = (float)System.Math.Round((double)(Height / Width), 1);
+        Debug.Log(ratio);
     }
     /// <summary>
     /// 设置当前金币显示数量
