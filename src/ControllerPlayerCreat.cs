@@ -14,7 +14,7 @@ public class ControllerPlayerCreat : MonoBehaviour
         CreatPlayer();
     }
    
-    GameObject nv;
+    GameObject currentPlayer;
     int count;
     /// <summary>
     /// Player id 7 gets the m_NvPlayerPrefab. Any other id gets the m_NanPlayerPrefab. The previous
@@ -31,15 +31,15 @@ public class ControllerPlayerCreat : MonoBehaviour
             m_CurrentPlayerPrefab = m_NanPlayerPrefab;
         }
         count++;
-        Destroy(nv);
-            nv = Instantiate(m_CurrentPlayerPrefab);
-            nv.gameObject.SetActive(true);
-            nv.transform.SetParent(this.transform);
-            nv.transform.localPosition = Vector3.zero;
-            nv.transform.localScale = Vector3.one;
-            nv.name = "nv"+count;
+        Destroy(currentPlayer);
+            currentPlayer = Instantiate(m_CurrentPlayerPrefab);
+            currentPlayer.gameObject.SetActive(true);
+            currentPlayer.transform.SetParent(this.transform);
+            currentPlayer.transform.localPosition = Vector3.zero;
+            currentPlayer.transform.localScale = Vector3.one;
+            currentPlayer.name = "nv"+count;
         // The new player transform is passed to the UI so it can show the rod on it.
-        UI_GameController.ShowFishRodPlayer(nv.transform);
+        UI_GameController.ShowFishRodPlayer(currentPlayer.transform);
 
     }
 }

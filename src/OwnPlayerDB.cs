@@ -4,7 +4,7 @@ using System.Text;
 //玩家拥有的鱼竿Id
 public class OwnPlayerDB : MonoBehaviour {
     /// <summary>
-    /// Rod ids the player owns, saved as comma-terminated text. Id 7 is always present, as
+    /// Player ids owned, saved as comma-terminated text. Id 7 is always present, as
     /// GetEmptyDict's seed and as ClearAll's stored value.
     /// </summary>
     public const string PlayerId = "NewPlayerDataTable";

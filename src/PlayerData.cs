@@ -15,8 +15,8 @@ public class PlayerData : MonoBehaviour {
 		  
 	}
     /// <summary>
-    /// Binds this row to a rod id, refreshes the shop's owned list from storage and shows the rod's
-    /// name and price.
+    /// Binds this row to a player id, refreshes the shop's owned list from storage and shows the
+    /// player's name and price.
     /// </summary>
     public void SetLevelText(UI_Shop pbo, int level)
     {
@@ -30,8 +30,8 @@ public class PlayerData : MonoBehaviour {
     }
 
     /// <summary>
-    /// A purchase goes ahead only when the total coins cover the price. The rod is stored once even
-    /// if already owned, but the price is still deducted. FillLevel runs on every click to refresh
+    /// A purchase goes ahead only when the total coins cover the price. The player is stored once
+    /// even if already owned, but the price is still deducted. FillLevel runs on every click to refresh
     /// the rows.
     /// </summary>
     public void ClickBuyBtn()

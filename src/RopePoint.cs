@@ -25,10 +25,10 @@ public class RopePoint : MonoBehaviour {
         {
             if (transform.position.x != m_downRP.transform.position.x)
             {
-                float tempPosY = transform.position.x;
-                float offsetY = tempPosY - m_downRP.transform.position.x;
+                float tempPosX = transform.position.x;
+                float offsetX = tempPosX - m_downRP.transform.position.x;
                 // Divides by m_speed, which is 0 by default. The result does not affect the move.
-                float expendTime = Mathf.Abs(offsetY / m_speed);
+                float expendTime = Mathf.Abs(offsetX / m_speed);
                 float remainTime = expendTime - Time.unscaledDeltaTime;
                 float speedDamping = 1.0f - remainTime / expendTime;
                 if (remainTime <= 0)
@@ -36,7 +36,7 @@ public class RopePoint : MonoBehaviour {
                     speedDamping = 1.0f;
                 }
                 Vector3 temp = transform.position;
-                temp.x = Mathf.Lerp(tempPosY, m_downRP.transform.position.x, 0.2f);
+                temp.x = Mathf.Lerp(tempPosX, m_downRP.transform.position.x, 0.2f);
                 transform.position = temp;
             }
         }

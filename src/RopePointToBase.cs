@@ -19,11 +19,11 @@ public class RopePointToBase : RopePointBase {
             if (transform.position.x != m_downRP.transform.position.x)
             {
 
-                float tempPosY = transform.position.x;
-                float offsetY = tempPosY - m_downRP.transform.position.x;
+                float tempPosX = transform.position.x;
+                float offsetX = tempPosX - m_downRP.transform.position.x;
                 // m_speed is set by Rope only for linked nodes. expendTime and speedDamping never
                 // affect the position.
-                float expendTime = Mathf.Abs(offsetY / m_speed);
+                float expendTime = Mathf.Abs(offsetX / m_speed);
                 float remainTime = expendTime - Time.unscaledDeltaTime;
                 float speedDamping = 1.0f - remainTime / expendTime;
                 if (remainTime <= 0)
@@ -31,7 +31,7 @@ public class RopePointToBase : RopePointBase {
                     speedDamping = 1.0f;
                 }
                 Vector3 temp = transform.position;
-                temp.x = Mathf.Lerp(tempPosY, m_downRP.transform.position.x, 0.2f);
+                temp.x = Mathf.Lerp(tempPosX, m_downRP.transform.position.x, 0.2f);
                 transform.position = temp;
 
 
