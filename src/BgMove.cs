@@ -219,8 +219,7 @@ public class BgMove : MonoBehaviour
     }
     public void LoadAd(int depth)
     {
-        GameElementDataTableInfo ElementInfo = new GameElementDataTableInfo();
-        ElementInfo = LoadGameConfigDB.Instance.GetElementInfo(PlayerAccountDB.GetCurrentFishRodId);
+        GameElementDataTableInfo ElementInfo = LoadGameConfigDB.Instance.GetElementInfo(PlayerAccountDB.GetCurrentFishRodId);
         // Base 30 m plus 10 per depth level above 1, plus the depth argument and the rod bonus.
         // Level 3 with depth 0 and bonus 5 gives 55.
         canDepth = 30 + (PlayerAccountDB.GetDepthLevel - 1) * 10 + depth + ElementInfo.AddLength;

@@ -25,7 +25,7 @@ public class ChangeImageToNum : MonoBehaviour
 
 	private void DestoryObj()
 	{
-		Object.Destroy(base.gameObject, timer);
+		Object.Destroy(gameObject, timer);
 	}
 
 	private void ChangeZiTi(string damage)

@@ -33,7 +33,7 @@ public class ControllerPlayerCreat : MonoBehaviour
         count++;
         Destroy(currentPlayer);
             currentPlayer = Instantiate(m_CurrentPlayerPrefab);
-            currentPlayer.gameObject.SetActive(true);
+            currentPlayer.SetActive(true);
             currentPlayer.transform.SetParent(this.transform);
             currentPlayer.transform.localPosition = Vector3.zero;
             currentPlayer.transform.localScale = Vector3.one;

@@ -53,13 +53,12 @@ public class CreatHomeFish : MonoBehaviour
         DeleteAll();
         for (int i = IdStart; i <= IdEnd; i++)
         {
-            UI_FishHomeData cell_0 = GameObject.Instantiate(cellFishPrefab) as UI_FishHomeData;
+            UI_FishHomeData cell_0 = GameObject.Instantiate(cellFishPrefab);
             cell_0.gameObject.SetActive(true);
             cell_0.transform.SetParent(cellLevelPrefabParent_1);
             UI_FishHomeFreeMove cell_freemove = cell_0.GetComponent<UI_FishHomeFreeMove>();
             cell_0.transform.localScale = Vector3.one;
-            int x = 0;
-            x = UnityEngine.Random.Range(-320, 320);
+            int x = UnityEngine.Random.Range(-320, 320);
             cell_0.transform.localPosition = new Vector3(x, -440 - (i - 1) * 120, 0);
 
             cell_0.name = string.Format("cell_{0}", i);
@@ -181,7 +180,7 @@ public class CreatHomeFish : MonoBehaviour
             newObj.transform.SetParent(m_FishHomeCoinObj.transform);
             newObj.transform.localPosition = Vector3.zero;
             newObj.transform.localScale = Vector3.one;
-            newObj.gameObject.SetActive(true);
+            newObj.SetActive(true);
             newObj.transform.GetChild(0).gameObject.GetComponent<Text>().text = "+" + string.Format("{0:C0}", num);
       Destroy(newObj, 0.5f);
         VoiceContorller.Instence.PlayJiaQian();

@@ -331,7 +331,7 @@ public class GameOver : MonoBehaviour
         // index picks the prefab: 0 is the ad coin reward, 1 is the task reward, 2 is the win
         // special-coin reward. Only the win award ticks special coins.
         IsCoin = index != 2;
-        GameObject award = Instantiate(AddCoinAndSpecailPrafabs[index], this.transform.position, Quaternion.identity) as GameObject;
+        GameObject award = Instantiate(AddCoinAndSpecailPrafabs[index], this.transform.position, Quaternion.identity);
         award.transform.SetParent(m_Canvas);
         RectTransform rect = award.GetComponent<RectTransform>();
         // The award is stretched across the whole canvas: anchors set to 0..1 after the inset

@@ -138,7 +138,7 @@ public class UI_ControllerBox : MonoBehaviour
             // An already owned rod turns into three times LengthNeedMoney in coins.
             if (OwnFishRodIdList.Contains(5))
             {
-                AddCoin = (int)(UI_GameController.Instence.LengthNeedMoney * 3);
+                AddCoin = UI_GameController.Instence.LengthNeedMoney * 3;
                 index = 3;
 
             }
@@ -156,7 +156,7 @@ public class UI_ControllerBox : MonoBehaviour
 
             if (OwnFishRodIdList.Contains(6))
             {
-                AddCoin = (int)(UI_GameController.Instence.LengthNeedMoney * 3);
+                AddCoin = UI_GameController.Instence.LengthNeedMoney * 3;
                 index = 3;
             }
             else

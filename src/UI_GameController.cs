@@ -601,7 +601,7 @@ public class UI_GameController : MonoBehaviour
         // payout.
         if (count > BgMove.Instence.canNetFish)
         {
-            count = (int)BgMove.Instence.canNetFish;
+            count = BgMove.Instence.canNetFish;
         }
        currentFishCount = count;
         m_FishCountText.text = count + " / " + BgMove.Instence.canNetFish ;
@@ -864,7 +864,7 @@ public class UI_GameController : MonoBehaviour
        // Coin spawn interval in seconds, so that every ten fish add about one second of payout.
        // The integer division runs first: 25 fish give (25/10+1)/25 = 3/25 = 0.12 s per coin,
        // about 3 s in all, and 5 fish give 1/5 = 0.2 s, about 1 s in all.
-       timer = (float)(FishList.Count / 10+1)/ (float)FishList.Count;
+       timer = (float)(FishList.Count / 10+1)/ FishList.Count;
         InvokeRepeating("CreatCoin", 1f,timer);
     }
 
@@ -989,8 +989,7 @@ public class UI_GameController : MonoBehaviour
         if (CurrentFishCount < FishList.Count)
         {
             VoiceContorller.Instence.PlayPuTongJieSuan();
-            GameFishDataTableInfo info = new GameFishDataTableInfo();
-            info = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
+            GameFishDataTableInfo info = LoadGameConfigDB.Instance.GetFishInfo(FishList[CurrentFishCount]);
             bool isnewF = false;
             if (info.m_FishEnum == FishEnum.ShoppingCart)
             {
@@ -1044,8 +1043,7 @@ public class UI_GameController : MonoBehaviour
         if (CurrentRateFishCount < RateFishList.Count)
         {
 
-            GameFishDataTableInfo info = new GameFishDataTableInfo();
-            info = LoadGameConfigDB.Instance.GetFishInfo(RateFishList[CurrentRateFishCount]);
+            GameFishDataTableInfo info = LoadGameConfigDB.Instance.GetFishInfo(RateFishList[CurrentRateFishCount]);
             VoiceContorller.Instence.PlayXiYouYu();
             GameObject obj = Instantiate(m_BestFishCoinPrefab, transform.position, Quaternion.identity);
             obj.GetComponent<ChangeImageToNum>().damage = "+$15%" ;

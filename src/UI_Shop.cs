@@ -102,7 +102,7 @@ public class UI_Shop : MonoBehaviour
         Height = Screen.height;
         Width = Screen.width;
         // Height over width rounded to one decimal, e.g. 1920/1080 gives 1.8.
-        float ratio = (float)System.Math.Round((double)(Height / Width), 1);
+        float ratio = (float)System.Math.Round(Height / Width, 1);
         Debug.Log(ratio);
     }
     /// <summary>
