@@ -92,7 +92,7 @@ public class FishRodSaveDB {
     }
     private List<int> GetEmptyDict()
     {
-        List<int> initDict = new List<int>(); ;
+        List<int> initDict = new List<int>();
         initDict.Add(1);
         return initDict;
     }
