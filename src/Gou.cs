@@ -38,7 +38,7 @@ public class Gou : MonoBehaviour {
     private int FishValue;
     int FishRate;
     private bool isNew;
-    Vector3 screenPoint;
+    Vector3 fishPosition;
     public List<Transform> PicturePstList = new List<Transform>();
     public Transform m_Point;
     private GameConTask m_GameConTask =new GameConTask();
@@ -116,9 +116,9 @@ public class Gou : MonoBehaviour {
                     return;
                 }
                 Collider2D currenCollider2D = m_ControllerCreatFishAllFishList[i];
-                screenPoint = currenCollider2D.transform.position;
+                fishPosition = currenCollider2D.transform.position;
               
-                if (Mathf.Abs(screenPoint.y - transform.position.y) < 1)
+                if (Mathf.Abs(fishPosition.y - transform.position.y) < 1)
                 {
                     currenCollider2D.enabled = true;
                 }
@@ -128,7 +128,7 @@ public class Gou : MonoBehaviour {
                 }
                 // Removing here shifts the next element into index i, so that element is skipped
                 // until the next tick.
-                if (screenPoint.y - transform.position.y < -8)
+                if (fishPosition.y - transform.position.y < -8)
                 {
 
                     m_ControllerCreatFishAllFishList.Remove(currenCollider2D);
